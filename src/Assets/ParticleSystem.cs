@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ParticleSystem : MonoBehaviour {
+
+    public ParticleSystem particleSystem;
+    public GameObject particleSystem01;
+    public GameObject particleSystem02;
+
+    public ParticleEmitter Bool;
+
+    void OnCollision(Collision Col)
+    {
+        if (Col.gameObject.name == "ParticleSystem01")
+        {
+            particleEmitter.Emit();
+        }
+        if (Col.gameObject.name == "ParticleSystem02")
+        {
+            particleEmitter.Emit();
+        }
+
+    }
+}

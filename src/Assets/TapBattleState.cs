@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum TapBattleState
+{
+    WAITING,
+    READY,
+    TAPPING,
+    RESULT,
+    FINISH
+}
