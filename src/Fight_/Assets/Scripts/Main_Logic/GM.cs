@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameHandler;
+using static GameHandler;
 
 public class GM : MonoBehaviour
 {
