@@ -39,8 +39,8 @@ namespace UnityEngine
             return gameObject;
         }
 
-        // One frame: the keys named are pressed in it and let go after it.
-        public static void Frame(params string[] keys)
+        // One frame: the keys named are pressed in it and let go after it. Says whether it ended by loading a level.
+        public static bool Frame(params string[] keys)
         {
             Time.time += Time.deltaTime;
             Input.keys = new HashSet<string>(keys);
@@ -54,8 +54,9 @@ namespace UnityEngine
             foreach (var script in scripts.Where(s => s.started && Live(s)))
                 Send(script, "Update");
             Input.keys.Clear();
-            if (Application.levelToLoad >= 0)
-                Load(Application.levelToLoad);
+            if (Application.levelToLoad < 0) return false;
+            Load(Application.levelToLoad);
+            return true;
         }
 
         // The pointer moves onto the named object, if it is active and has an enabled collider, and clicks it if asked.

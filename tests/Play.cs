@@ -1,0 +1,42 @@
+using System.Linq;
+using UnityEngine;
+
+// Drives host/'s levels as the program does: one typed line at a time.
+static class Play
+{
+    public static void Fresh(int level)
+    {
+        foreach (var gameObject in Engine.objects.ToList())
+            Object.DestroyImmediate(gameObject);
+        GameHandler.CHHelper = null;
+        Levels.Register();
+        Engine.Load(level);
+    }
+
+    public static string Run(params string[] lines)
+    {
+        foreach (var line in lines)
+            Program.Step(line);
+        return Program.Screen();
+    }
+
+    public static GM Fight(string p1Icon = "gatherCube", string p2Icon = "gatherSphere")
+    {
+        Fresh(2);
+        Run("click " + p1Icon, "click " + p2Icon, "wait 1.5");
+        return GameObject.Find("GM").GetComponent<GM>();
+    }
+
+    // Through the tap battle, which player 1 wins, to player 1's turn with full health.
+    public static GM Turn(string p1Icon = "gatherCube", string p2Icon = "gatherSphere")
+    {
+        var gm = Fight(p1Icon, p2Icon);
+        Run("a l", "wait 3", "a", "wait 10", "space", "wait 4");
+        return gm;
+    }
+
+    public static T Get<T>(string name) where T : Component
+    {
+        return Engine.objects.First(o => o.name == name).GetComponent<T>();
+    }
+}
