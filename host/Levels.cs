@@ -70,12 +70,6 @@ public static class Levels
         Make("TurnArrowRight", ui, "TurnArrowRight").AddComponent<UITexture>();
         var playerUI = Make("PlayerUI", ui, "PlayerUI");
         Make("ABar", playerUI, "ABar");
-        foreach (var button in new[] { "BASIC", "GREATER", "ULTIMATE", "HEAL" })
-        {
-            var gameObject = Make(button, playerUI);
-            gameObject.AddComponent<UITexture>();
-            gameObject.AddComponent<BoxCollider>();
-        }
 
         Label("TBHeader", "PLAYER 1", null, "TBHeader");
         Label("TBHeader", "PLAYER 2", null, "TBHeader");
@@ -90,6 +84,16 @@ public static class Levels
         gmObject.AddComponent<Calculation>();
         gmObject.AddComponent<AudioSource>();
         gm.turn = 0;
+        var buttons = new[] { "BASIC", "GREATER", "ULTIMATE", "HEAL" };
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            var button = Make(buttons[i], playerUI);
+            button.AddComponent<UITexture>();
+            button.AddComponent<BoxCollider>();
+            var attackButton = button.AddComponent<AttackButton>();
+            attackButton.attackCode = i + 1;
+            attackButton.gm = gm;
+        }
         gm.playerNames = new[] { Label("p1Name", "", ui), Label("p2Name", "", ui) };
         gm.mainSkybox = new Material { name = "FightSkybox" };
         for (int i = 0; i < gm.classSkins.Length; i++)

@@ -23,15 +23,25 @@ static class Play
     public static GM Fight(string p1Icon = "gatherCube", string p2Icon = "gatherSphere")
     {
         Fresh(2);
+        return Pick(p1Icon, p2Icon);
+    }
+
+    public static GM Pick(string p1Icon, string p2Icon)
+    {
         Run("click " + p1Icon, "click " + p2Icon, "wait 1.5");
         return GameObject.Find("GM").GetComponent<GM>();
     }
 
     // Through the tap battle, which player 1 wins, to player 1's turn with full health.
+    public static string TapBattle()
+    {
+        return Run("a l", "wait 3", "a", "wait 10", "space", "wait 4");
+    }
+
     public static GM Turn(string p1Icon = "gatherCube", string p2Icon = "gatherSphere")
     {
         var gm = Fight(p1Icon, p2Icon);
-        Run("a l", "wait 3", "a", "wait 10", "space", "wait 4");
+        TapBattle();
         return gm;
     }
 

@@ -552,15 +552,15 @@ public class GM : MonoBehaviour
             switch (p1Class)
             {
                 case 1:
-                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(1, GameHandler.CHHelper.p1c1Skills, attackCode);
+                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(p1Class, GameHandler.CHHelper.p1c1Skills, attackCode);
                     adrenGain = this.gameObject.GetComponent<Calculation>().AdrenalineCalc(p1Class, GameHandler.CHHelper.p1c1Skills);
                     break;
                 case 2:
-                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(1, GameHandler.CHHelper.p1c2Skills, attackCode);
+                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(p1Class, GameHandler.CHHelper.p1c2Skills, attackCode);
                     adrenGain = this.gameObject.GetComponent<Calculation>().AdrenalineCalc(p1Class, GameHandler.CHHelper.p1c2Skills);
                     break;
                 case 3:
-                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(1, GameHandler.CHHelper.p1c3Skills, attackCode);
+                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(p1Class, GameHandler.CHHelper.p1c3Skills, attackCode);
                     adrenGain = this.gameObject.GetComponent<Calculation>().AdrenalineCalc(p1Class, GameHandler.CHHelper.p1c3Skills);
                     break;
             }
@@ -584,15 +584,15 @@ public class GM : MonoBehaviour
             switch (p2Class)
             {
                 case 1:
-                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(2, GameHandler.CHHelper.p2c1Skills, attackCode);
+                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(p2Class, GameHandler.CHHelper.p2c1Skills, attackCode);
                     adrenGain = this.gameObject.GetComponent<Calculation>().AdrenalineCalc(p2Class, GameHandler.CHHelper.p2c1Skills);
                     break;
                 case 2:
-                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(2, GameHandler.CHHelper.p2c2Skills, attackCode);
+                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(p2Class, GameHandler.CHHelper.p2c2Skills, attackCode);
                     adrenGain = this.gameObject.GetComponent<Calculation>().AdrenalineCalc(p2Class, GameHandler.CHHelper.p2c2Skills);
                     break;
                 case 3:
-                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(2, GameHandler.CHHelper.p2c3Skills, attackCode);
+                    hit = this.gameObject.GetComponent<Calculation>().CalcDMG(p2Class, GameHandler.CHHelper.p2c3Skills, attackCode);
                     adrenGain = this.gameObject.GetComponent<Calculation>().AdrenalineCalc(p2Class, GameHandler.CHHelper.p2c3Skills);
                     break;
             }
