@@ -13,6 +13,25 @@ static class Play
         Engine.Load(level);
     }
 
+    // Builds objects as a scene would hold them, outside host/'s five levels.
+    public static void Scene(System.Action build)
+    {
+        Engine.levels[5] = build;
+        Fresh(5);
+    }
+
+    // What the frames print, Debug.Log included.
+    public static string Frames(int count)
+    {
+        var output = new System.IO.StringWriter();
+        var console = System.Console.Out;
+        System.Console.SetOut(output);
+        for (int i = 0; i < count; i++)
+            Engine.Frame();
+        System.Console.SetOut(console);
+        return output.ToString();
+    }
+
     public static string Run(params string[] lines)
     {
         foreach (var line in lines)

@@ -8,7 +8,7 @@ public class ParticleSystem : MonoBehaviour {
 
     public ParticleEmitter Bool;
 
-    void OnCollision(Collision Col)
+    void OnCollisionEnter(Collision Col)
     {
         if (Col.gameObject.name == "ParticleSystem01")
         {
