@@ -55,7 +55,7 @@ public static class Program
             text.Append(bar.name + ": " + (bar.transform.localScale.x * 100).ToString("0", CultureInfo.InvariantCulture) + "\n");
         foreach (var arrow in new[] { "TurnArrowLeft", "TurnArrowRight" }.Select(GameObject.FindGameObjectWithTag).Where(a => a != null && a.GetComponent<UITexture>().color.a > 0))
             text.Append("lit: " + arrow.name + "\n");
-        var clickable = shown.Where(o => o.GetComponent<BoxCollider>() != null && o.GetComponent<BoxCollider>().enabled).Select(o => o.name);
+        var clickable = shown.Where(Engine.Clickable).Select(o => o.name);
         return text.Append("clickable: " + string.Join(" ", clickable) + "\n").ToString();
     }
 }

@@ -62,7 +62,7 @@ namespace UnityEngine
         // The pointer moves onto the named object, if it is active and has an enabled collider, and clicks it if asked.
         public static void Point(string name, bool click)
         {
-            var target = objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && o.GetComponent<BoxCollider>() != null && o.GetComponent<BoxCollider>().enabled);
+            var target = objects.FirstOrDefault(o => o.name == name && Clickable(o));
             if (target != hovered)
             {
                 if (hovered != null && !hovered.destroyed) SendAll(hovered, "OnMouseExit");
@@ -74,6 +74,13 @@ namespace UnityEngine
                 SendAll(target, "OnMouseDown");
                 SendAll(target, "OnClick");
             }
+        }
+
+        // What the pointer can reach: an active object with an enabled collider.
+        public static bool Clickable(GameObject gameObject)
+        {
+            var collider = gameObject.GetComponent<BoxCollider>();
+            return gameObject.activeInHierarchy && collider != null && collider.enabled;
         }
 
         public static void Collide(GameObject first, GameObject second)
