@@ -11,6 +11,7 @@ namespace UnityEngine
     {
         public static readonly Dictionary<int, Action> levels = new Dictionary<int, Action>();
         public static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<GameObject> doomed = new List<GameObject>();
         public static bool quit;
         private static bool loading;
         private static GameObject hovered;
@@ -53,6 +54,9 @@ namespace UnityEngine
             }
             foreach (var script in scripts.Where(s => s.started && Live(s)))
                 Send(script, "Update");
+            foreach (var gameObject in doomed)
+                Object.DestroyImmediate(gameObject);
+            doomed.Clear();
             Input.keys.Clear();
             if (Application.levelToLoad < 0) return false;
             Load(Application.levelToLoad);

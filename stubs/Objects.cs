@@ -44,7 +44,8 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj) { DestroyImmediate(obj); }
+        // As in Unity, the object goes at the end of the frame; until then it can still be found.
+        public static void Destroy(Object obj) { Engine.doomed.Add((GameObject)obj); }
 
         public static void DestroyImmediate(Object obj)
         {

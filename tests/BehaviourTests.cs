@@ -49,11 +49,11 @@ public class BehaviourTests
         Assert.Equal(new[] { 0, 1 }, new[] { manager.playerScore01, manager.playerScore02 });
         manager.StartNewRound("Sphere");
         Assert.Equal(new[] { 1, 1 }, new[] { manager.playerScore01, manager.playerScore02 });
+        Assert.DoesNotContain("Wins Game!", Play.Frames(1));
         Assert.NotSame(first, manager.player1);
         Assert.Same(manager.player1, Assert.Single(Engine.objects, o => o.tag == "Cube"));
         Assert.Same(manager.player2, Assert.Single(Engine.objects, o => o.tag == "Sphere"));
         Assert.Equal(new[] { -5f, 5f }, new[] { manager.player1.transform.position.x, manager.player2.transform.position.x });
-        Assert.DoesNotContain("Wins Game!", Play.Frames(1));
         manager.playerScore01 = 3;
         Assert.Contains("Player1 Wins Game!", Play.Frames(1));
     }

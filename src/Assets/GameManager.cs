@@ -51,10 +51,8 @@ public class GameManager : MonoBehaviour {
             Destroy(player1);
             Destroy(player2);
             Debug.Log("Player2 Wins Round!");
-            Instantiate(player1Prefab, player1Spawn.transform.position, player1Spawn.transform.rotation);
-            Instantiate(player2Prefab, player2Spawn.transform.position, player2Spawn.transform.rotation);
-            player1 = GameObject.FindGameObjectWithTag("Cube");
-            player2 = GameObject.FindGameObjectWithTag("Sphere");
+            player1 = (GameObject)Instantiate(player1Prefab, player1Spawn.transform.position, player1Spawn.transform.rotation);
+            player2 = (GameObject)Instantiate(player2Prefab, player2Spawn.transform.position, player2Spawn.transform.rotation);
 
         }
         if (Tag == "Sphere")
@@ -63,10 +61,8 @@ public class GameManager : MonoBehaviour {
             Destroy(player1);
             Destroy(player2);
             Debug.Log("Player1 Wins Round!");
-            Instantiate(player1Prefab, player1Spawn.transform.position, player1Spawn.transform.rotation);
-            Instantiate(player2Prefab, player2Spawn.transform.position, player2Spawn.transform.rotation);
-            player1 = GameObject.FindGameObjectWithTag("Cube");
-            player2 = GameObject.FindGameObjectWithTag("Sphere");
+            player1 = (GameObject)Instantiate(player1Prefab, player1Spawn.transform.position, player1Spawn.transform.rotation);
+            player2 = (GameObject)Instantiate(player2Prefab, player2Spawn.transform.position, player2Spawn.transform.rotation);
         }
     }
 
