@@ -81,6 +81,7 @@ namespace UnityEngine
         public static int Abs(int value) { return Math.Abs(value); }
         public static float PingPong(float t, float length) { return length - Math.Abs(t % (2 * length) - length); }
         public static float Round(float f) { return (float)Math.Round(f); }
+        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
     }
 
     public static class Random

@@ -46,6 +46,27 @@ public class CalculationTests
     }
 
     [Fact]
+    public void DamageHitAndCritSkillsEachRaiseTheirPartOfAnAttack()
+    {
+        var calc = OnGM();
+        var gm = calc.GetComponent<GM>();
+        Func<int, int, Tuple<int, bool>> attack = (seed, skill) =>
+        {
+            UnityEngine.Random.seed = seed;
+            gm.showCrit = false;
+            return Tuple.Create(calc.CalcDMG(3, Skill(skill), 1), gm.showCrit);
+        };
+        var seeds = Enumerable.Range(0, 1000).ToList();
+        foreach (int seed in seeds)
+        {
+            int hit = attack(seed, -1).Item1, raised = attack(seed, 1).Item1;
+            Assert.True(hit == 0 ? raised == 0 : raised > hit);
+        }
+        Assert.True(seeds.Count(s => attack(s, 3).Item1 == 0) < seeds.Count(s => attack(s, -1).Item1 == 0));
+        Assert.True(seeds.Count(s => attack(s, 4).Item2) > seeds.Count(s => attack(s, -1).Item2));
+    }
+
+    [Fact]
     public void HealIsNegativeWithinTheClassHealRangeAndRaisedBySkillZero()
     {
         var calc = OnGM();

@@ -88,7 +88,7 @@ public class Calculation : MonoBehaviour {
 
 			// Calculate miss
 
-			if(Random.Range(1,(int)((5)+((5)*hitMod))) == 1){
+			if(Random.Range(1,Mathf.CeilToInt((5)+((5)*hitMod))) == 1){
 				return 0;
 			}
 
@@ -100,12 +100,12 @@ public class Calculation : MonoBehaviour {
 				finalHit = finalHit + (finalHit*.20f);
 			}
 			// Calculate crit
-			if(Random.Range((int)((1)+((1)*critMod)),10+1) == 10){
+			if(Random.Range(Mathf.CeilToInt((1)+((1)*critMod)),10+1) == 10){
 				this.gameObject.GetComponent<GM>().showCrit = true;
 			}
 			// Calculating the final value of the attack
 
-			return (int)Mathf.Round(finalHit);
+			return (int)Mathf.Round(finalHit+(finalHit*dmgMod));
 
 		} else if(attackCode == 4){
 			switch(playerClass){
